@@ -5,7 +5,6 @@ using System.Resources;
 using System.Diagnostics;
 using System.Windows.Forms;
 using IXVEVO.CUE.Gallery.BurnWrapper;
-using IXVEVO.CUE.Graphics;
 using IXVEVO.CUE.Utilities.Diagnostics;
 
 using IXVEVO.CUE.Windows.Controls.OneVoice;

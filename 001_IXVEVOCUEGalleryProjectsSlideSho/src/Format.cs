@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using IXVEVO.CUE.Gallery.Projects.Slideshow;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using IXVEVO.CUE.Utilities;

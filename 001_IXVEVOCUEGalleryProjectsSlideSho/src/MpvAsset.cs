@@ -5,8 +5,6 @@ using System.Drawing.Imaging;//for the enum ImageFormat
 using System.IO;
 using System.Runtime.Serialization.Formatters;
 using LEAD.Drawing;
-using LEAD.Drawing.Drawing2D;
-using IXVEVO.CUE.Gallery.Thumbnails;
 using System.CodeDom.Compiler;
 using System.Globalization;
 using System.Xml.XPath;

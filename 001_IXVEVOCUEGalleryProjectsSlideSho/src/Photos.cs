@@ -8,9 +8,7 @@ using System.Runtime.CompilerServices;
 using System.IO;
 using IXVEVO.CUE.Utilities.Diagnostics;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
-using IXVEVO.CUE.Utilities.Win32;
 using ASWRAPPERLib; // to get the media capacity
-using ASSETSCOMPONENTLib;
 
 namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 {

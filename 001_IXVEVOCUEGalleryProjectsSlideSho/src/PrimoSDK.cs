@@ -3,12 +3,8 @@ using System.Text;
 using System.Text;
 using System.Runtime.InteropServices; 
 
-using IXVEVO.CUE.Utility;
 
-using IXVEVO.CUE.Gallery.Common;
-using IXVEVO.CUE.Gallery.Thumbnails;
 using IXVEVO.CUE.Gallery.BurnWrapper;
-using Son.GalleryLibrary;
 
 
 namespace IXVEVO.CUE.Gallery.Projects.SlideShow

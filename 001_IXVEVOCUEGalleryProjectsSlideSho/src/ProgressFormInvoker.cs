@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using System.Data;
 
-using IXVEVO.CUE.Utility;
-using IXVEVO.CUE.Gallery.Common;
-using IXVEVO.CUE.Gallery.Thumbnails;
 using IXVEVO.CUE.Gallery.BurnWrapper;
 
 

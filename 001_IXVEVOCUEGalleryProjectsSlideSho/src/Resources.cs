@@ -1,4 +1,3 @@
-using IXVEVO.CUE.Gallery.Projects.SlideShow.SlideShowProj;
 using System;
 using System.Resources;
 using System.Drawing;

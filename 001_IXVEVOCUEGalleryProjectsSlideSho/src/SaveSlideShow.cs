@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
 
-using IXVEVO.CUE.Skinning.OneVoice;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using IXVEVO.CUE.Gallery.Controls;

@@ -3,13 +3,9 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 
-using IXVEVO.CUE.Gallery.Preferences;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
-using IXVEVO.CUE.Utilities.CueDebug;
 using IXVEVO.CUE.Utilities.Diagnostics;
 using IXVEVO.CUE.Utilities.InteropServices.ContextManager;
-using IXVEVO.CUE.Utilities.SystemControl;
-using IXVEVO.CUE.Utilities.SystemControl.Thread;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
 using ComboBox = IXVEVO.CUE.Windows.Controls.LimitedL10N.ComboBox;
@@ -70,7 +66,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             DoLayout();
 
             //transition
-            if (_SlideShowPrjPreferences.SlideShowType != SlideShowProject.SlideShowFormatType.FullScreen)
+            if (_SlideShowPrjPreferences.SlideShowType != SlideShowProject.SlideShowFormat.VCD)
             {
 
                 // _CountMessages limits this warning to the first activation of this control
@@ -467,7 +463,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             _ShowCaptionsCheckBox.Location = new System.Drawing.Point(_ShowCaptionsCheckBox.Location.X, 50 + _ContainerPanel.Height - 2);
             _ShowCaptionsCheckBox.Visible = true;
 
-            if (_SlideShowPrjPreferences.SlideShowType == SlideShowProject.SlideShowFormatType.FullScreen)
+            if (_SlideShowPrjPreferences.SlideShowType == SlideShowProject.SlideShowFormat.VCD)
             {
                 _TransitionsLabel.Visible = false;
                 _TransitionsComboBox.Visible = false;
@@ -590,7 +586,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         {
             // In full-screen mode the transition controls are hidden, so TransitionValue is left
             // alone.
-            if (_SlideShowPrjPreferences.SlideShowType != SlideShowProject.SlideShowFormatType.FullScreen)
+            if (_SlideShowPrjPreferences.SlideShowType != SlideShowProject.SlideShowFormat.VCD)
             {
                  _SlideShowPrjPreferences.TransitionValue = (SlideShowProject.TransitionsType)_TransitionsComboBox.SelectedIndex;
             }

@@ -109,6 +109,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             // They may have updated the registry from ON to OFF so reload
             // the trace listeners.
             _TraceOptionSwitch.LoadTraceListeners();
+            Resources._GlobalSlideShowSettings = SlideShowSettings.CreateInstance();
         }
 
 

@@ -13,7 +13,6 @@ using IXVEVO.CUE.Utilities.Diagnostics;
 using IXVEVO.CUE.Utilities.WindowsForms;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
 using IXVEVO.CUE.Gallery;
-using IXVEVO.CUE.Common.Configuration;
 using IXVEVO.CUE.Windows;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
@@ -1238,7 +1237,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
     private void _SlideShowPrjPreferences_BurnComplete(object sender, BurnCompleteEventArgs args)
     {
       //once a dialog is displayed after the burn, this should be enabled.
-      uint BurnStatus = args.BurnStatus;
+      string BurnStatus = args.BurnStatus;
       // Enables burning again whatever status the burn reported.
       _StartBurnButton.Enabled = true;
     }

@@ -4,13 +4,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Resources;
 using System.Windows.Forms;
-using IXVEVO.CUE.Common.Interfaces;
-using IXVEVO.CUE.Common.UserPreferences;
 using IXVEVO.CUE.Utilities;
 using IXVEVO.CUE.Utilities.Diagnostics;
 using IXVEVO.CUE.Windows.Controls.LimitedL10N;
 using IXVEVO.CUE.Windows.Controls.OneVoice;
-using IXVEVO.CUE.Utilities.Xml;
 
 namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 {

@@ -2,16 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using IXVEVO.CUE.Gallery.MetaDataEngine;
-using IXVEVO.CUE.GlobalAI.Settings;
-using IXVEVO.CUE.GlobalAI.StringCatalog;
-using IXVEVO.CUE.InfoLog;
-using IXVEVO.CUE.KitchenSink.Desktop;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
-using IXVEVO.CUE.Utility;
-using IXVEVO.CUE.Utility.Encryption;
-using IXVEVO.CUE.Windows.Forms;
-using IXVEVO.CUE.Windows.Threading;
 
 
 namespace IXVEVO.CUE.Gallery.Projects.SlideShow
@@ -58,6 +49,19 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 				_SlideShowProject = value;
 			}
 		}
+		/// <summary>
+		/// The format this prompt registers; DVDRegPromptDialog answers DVD.
+		/// </summary>
+		protected virtual SlideShowProject.SlideShowFormat DiscFormat
+		{
+			get { return SlideShowProject.SlideShowFormat.VCD; }
+		}
+
+		protected virtual bool IsRegistered(SlideShowProject slideShowProject)
+		{
+			return slideShowProject.VCDRegistered;
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -213,7 +217,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 				return;
 
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-			_SlideShowProject.SlideShowType = SlideShowProject.SlideShowFormat.VCD;
+			_SlideShowProject.SlideShowType = DiscFormat;
 			_SlideShowProject.StartRegistrationProcess();
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Arrow;
 			// Disabling OK prevents a second registration start. DialogResult None keeps the
@@ -233,7 +237,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 		{
 			// Once registered, this handler leaves the form open. The button's Cancel DialogResult
 			// can still close a modal dialog.
-			if (!_SlideShowProject.VCDRegistered)
+			if (!IsRegistered(_SlideShowProject))
 			{
 				_RegistrationTimer.Stop();
 				Close();
@@ -248,7 +252,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			{
 				_CheckComplete = false;
 				_SlideShowProject.CheckPrimoSDKActivation();
-				if (_SlideShowProject.VCDRegistered)
+				if (IsRegistered(_SlideShowProject))
 				{
 					// The timer stops first so no later tick closes the form again. The disc
 					// writer is prepared only after registration is active.

@@ -55,7 +55,7 @@ namespace ASWRAPPERLib
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute(((string)("ASWRAPPERLib._IASWrapComponentEvents\0\0")))]
     [System.Runtime.InteropServices.ComImportAttribute()]
-    public class ASWrapComponentClass : IASWrapComponent, ASWrapComponent, _IASWrapComponentEvents_Event
+    public class ASWrapComponentClass : IASWrapComponent
     {
         
         /// <summary>
@@ -353,6 +353,5 @@ namespace ASWRAPPERLib
     // Delegate: _IASWrapComponentEvents_ReportProgressEventHandler
     //-------------------------------------------------------
     [System.Runtime.InteropServices.ComVisible(false)]
-    [System.Runtime.InteropServices.TypeLibType(((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)))]
     public delegate void _IASWrapComponentEvents_ReportProgressEventHandler([System.Runtime.InteropServices.In()] ref double lProgress, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] [System.Runtime.InteropServices.In()] ref string bstrTask);
 }

@@ -2,17 +2,14 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using IXVEVO.CUE.GlobalAI.StringCatalog;
 using IXVEVO.CUE.Skinning.OneVoiceSkin;
-using IXVEVO.CUE.Windows.Forms;
-using IXVEVO.CUE.Windows.Threading;
 
 namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 {
 	/// <summary>
-	/// Summary description for UserNotification.
+	/// Lets the user choose the TV format (NTSC or PAL) of a Video CD or DVD.
 	/// </summary>
-	public class UserNotification : IXVEVO.CUE.Windows.Controls.LimitedL10N.Form
+	public class VideoModeDialog : IXVEVO.CUE.Windows.Controls.LimitedL10N.Form
 	{
 		private IXVEVO.CUE.Windows.Controls.OneVoice.CommandButton _OKButton;
 		private IXVEVO.CUE.Windows.Controls.LimitedL10N.Label _Par1Label;
@@ -34,7 +31,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 
-		public UserNotification()
+		public VideoModeDialog(SlideShowProject slideShowProject)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -44,6 +41,24 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			// and the StartPosition read from resources. Moving them above it would undo both.
 			TopMost = false;
 			StartPosition = FormStartPosition.CenterParent;
+			// The first choice is NTSC and the second PAL; the project's format is checked, so
+			// closing without a change keeps it.
+			_OKButton.DialogResult = DialogResult.OK;
+			_CancelpButton.DialogResult = DialogResult.Cancel;
+			CancelButton = _CancelpButton;
+			_1Radiobutton.Checked = (slideShowProject.VCDFormatType == SlideShowProject.SlideShowVCDFormatType.NTSC);
+			_2Radiobutton.Checked = !_1Radiobutton.Checked;
+		}
+
+		/// <summary>
+		/// The TV format chosen.
+		/// </summary>
+		public SlideShowProject.SlideShowVCDFormatType VideoMode
+		{
+			get
+			{
+				return _2Radiobutton.Checked ? SlideShowProject.SlideShowVCDFormatType.PAL : SlideShowProject.SlideShowVCDFormatType.NTSC;
+			}
 		}
 
 		/// <summary>
@@ -92,7 +107,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
 		private void InitializeComponent()
 		{
-			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(UserNotification));
+			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(VideoModeDialog));
 			this._OKButton = new IXVEVO.CUE.Windows.Controls.OneVoice.CommandButton();
 			this._Par1Label = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
 			this._TitleLabel = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
@@ -209,7 +224,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			this._2Radiobutton.TabIndex = 21;
 			this._2Radiobutton.Text = resources.GetString("_2Radiobutton.Text");
 			// 
-			// UserNotification
+			// VideoModeDialog
 			// 
 			this.AcceptButton = this._OKButton;
 			this.AutoScale = false;
@@ -234,7 +249,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			this.MaximumSize = ((System.Drawing.Size)(resources.GetObject("$this.MaximumSize")));
 			this.MinimizeBox = false;
 			this.MinimumSize = ((System.Drawing.Size)(resources.GetObject("$this.MinimumSize")));
-			this.Name = "UserNotification";
+			this.Name = "VideoModeDialog";
 			this.ShowInTaskbar = false;
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
 			this.StartPosition = ((System.Windows.Forms.FormStartPosition)(resources.GetObject("$this.StartPosition")));
