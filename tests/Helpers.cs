@@ -52,6 +52,14 @@ namespace SlideShowTests
         /// </summary>
         public static int Answering(DialogResult answer, Action action)
         {
+            return Answering(answer, delegate (Form form) { }, action);
+        }
+
+        /// <summary>
+        /// The same, letting the test work on each dialog before it is answered.
+        /// </summary>
+        public static int Answering(DialogResult answer, Action<Form> onDialog, Action action)
+        {
             int answered = 0;
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
             {
@@ -59,6 +67,7 @@ namespace SlideShowTests
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
+                        onDialog(form);
                         form.DialogResult = answer;
                         answered++;
                     }

@@ -499,7 +499,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         {
             string sBkGndMusic = this._BgMusicBrowseTextBox.Text.Trim();
 
-            // Written even in full-screen mode, where the combo box is hidden but still holds the
+            // Written even for a Video CD, where the combo box is hidden but still holds the
             // index set in LoadTransitions.
             _SlideShowPrjPreferences.Transition = (SlideShowProject.TransitionsType)_TransitionsComboBox.SelectedIndex;
 
@@ -584,7 +584,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
         private void _TransitionsComboBox_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // In full-screen mode the transition controls are hidden, so TransitionValue is left
+            // For a Video CD the transition controls are hidden, so TransitionValue is left
             // alone.
             if (_SlideShowPrjPreferences.SlideShowType != SlideShowProject.SlideShowFormat.VCD)
             {

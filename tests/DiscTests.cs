@@ -1,0 +1,118 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using IXVEVO.CUE.Gallery.Projects.SlideShow;
+using Xunit;
+
+namespace SlideShowTests
+{
+    public class DiscTests
+    {
+        [Fact]
+        public void DiscOptionsListsTheWriterItsMediumAndSpeedsAndFollowsTheMedium()
+        {
+            Ui.Run(delegate
+            {
+                Disc.Insert("DVD+RW");
+                using (Wizard wizard = new Wizard("a.jpg", "b.jpg"))
+                {
+                    wizard.Window.GoToStep(4);
+                    DiscOptions options = wizard.Page<DiscOptions>("_DiscOptions");
+                    Label media = Ui.Field<Label>(options, "_MediaTypelabel");
+                    ComboBox speeds = Ui.Field<ComboBox>(options, "_WriteSpeedComboBox");
+                    Assert.Equal("E: Folder Disc Writer", Ui.Field<ComboBox>(options, "_DriveComboBox").Text);
+                    Assert.Equal("DVD+RW", media.Text);
+                    Assert.Equal(new[] { "16x", "8x", "4x" }, speeds.Items.Cast<string>());
+                    Assert.Equal("E:", wizard.Project.ActiveDrive);
+
+                    Disc.Remove();
+                    Assert.True(Ui.WaitFor(() => media.Text == "No disc"));
+                    Assert.Empty(speeds.Items);
+                    Disc.Insert("CD-R");
+                    Assert.True(Ui.WaitFor(() => media.Text == "CD-R"));
+                    Assert.Equal("48x", speeds.Text);
+                    wizard.Window.MoveStep(1);
+                    Assert.Equal(48, wizard.Project.WriteSpeedIndex);
+                }
+            });
+        }
+
+        [Fact]
+        public void ThePCSlideShowContentListsEveryImageAndShrinksWhenOneIsRemoved()
+        {
+            Ui.Run(delegate
+            {
+                Disc.Insert("CD-R");
+                using (Wizard wizard = new Wizard("a.jpg", "tall.jpg", "c.tif"))
+                {
+                    wizard.Project.ShowImageCaption = true;
+                    Ui.Answering(DialogResult.No, delegate { wizard.Window.GoToStep(6); });
+                    string folder = Path.GetTempPath() + wizard.Project.TemporaryProjectName;
+                    string[] lines = File.ReadAllLines(Path.Combine(folder, "SS_Prefs.txt"));
+                    Assert.Equal(new[] { "Image=Media\\a.jpg;Caption=a", "Image=Media\\tall.jpg;Caption=tall", "Image=Media\\c.tif.jpg;Caption=c" }, lines.Where(l => l.StartsWith("Image=")));
+                    Assert.Contains("Captio=1", lines);
+                    Assert.True(File.Exists(Path.Combine(folder, "Album.pvm")));
+                    double size = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length);
+                    Assert.Equal(size, SlideShowProject.FolderSize(folder));
+                    Assert.Equal(0, SlideShowProject.FolderSize(Path.Combine(folder, "none")));
+
+                    string converted = Path.Combine(folder, "Media", "c.tif.jpg");
+                    Assert.True(File.Exists(converted));
+                    wizard.Window.Tray.RemoveItem(2);
+                    Assert.False(File.Exists(converted));
+                    Assert.True(File.Exists(Path.Combine(folder, "Media", "a.jpg")));
+                    Assert.StartsWith("2 ", Ui.Field<Label>(wizard.Page<Summary>("_Summary"), "_ImagesDataLabel").Text);
+                }
+            });
+        }
+
+        [Fact]
+        public void StartBurnWritesThePCSlideShowToTheDisc()
+        {
+            Ui.Run(delegate
+            {
+                Disc.Insert("CD-RW");
+                File.WriteAllText(Path.Combine(Disc.Folder, "old.txt"), "old");
+                using (Wizard wizard = new Wizard("a.jpg", "b.jpg", "c.tif"))
+                {
+                    Ui.Answering(DialogResult.No, delegate { wizard.Window.GoToStep(6); });
+                    string status = null;
+                    wizard.Project.BurnComplete += delegate (object sender, BurnCompleteEventArgs args) { status = args.BurnStatus; };
+                    Button burn = Ui.Field<Button>(wizard.Page<Summary>("_Summary"), "_StartBurnButton");
+                    Assert.Equal(2, Ui.Answering(DialogResult.Yes, delegate { burn.PerformClick(); }));
+                    Assert.Equal("The slide show was written to the disc.", status);
+                    Assert.True(burn.Enabled);
+                    Assert.False(File.Exists(Path.Combine(Disc.Folder, "old.txt")));
+                    Assert.Equal(new[] { "a.jpg", "b.jpg", "c.tif.jpg" }, Directory.GetFiles(Path.Combine(Disc.Folder, "Media")).Select(Path.GetFileName).OrderBy(n => n));
+                    Assert.True(File.Exists(Path.Combine(Disc.Folder, "SS_Prefs.txt")));
+                }
+            });
+        }
+
+        [Fact]
+        public void ABurnIsRefusedWithoutTwoImagesOrADisc()
+        {
+            Ui.Run(delegate
+            {
+                Disc.Insert("CD-R");
+                using (Wizard wizard = new Wizard("a.jpg", "b.jpg"))
+                {
+                    Ui.Answering(DialogResult.No, delegate { wizard.Window.GoToStep(6); });
+                    bool completed = false;
+                    wizard.Project.BurnComplete += delegate { completed = true; };
+                    Button burn = Ui.Field<Button>(wizard.Page<Summary>("_Summary"), "_StartBurnButton");
+                    Disc.Remove();
+                    Assert.Equal(1, Ui.Answering(DialogResult.OK, delegate { burn.PerformClick(); }));
+                    Assert.True(burn.Enabled);
+                    Assert.False(Directory.Exists(Disc.Folder));
+
+                    Disc.Insert("CD-R");
+                    wizard.Window.Tray.RemoveItem(1);
+                    Assert.Equal(1, Ui.Answering(DialogResult.OK, delegate { burn.PerformClick(); }));
+                    Assert.Empty(Directory.GetFileSystemEntries(Disc.Folder));
+                    Assert.False(completed);
+                }
+            });
+        }
+    }
+}
