@@ -225,17 +225,18 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
         public bool VCDRegistered
         {
-            get
-            {
-                if (!_ActivationChecked)
-                {
-                    CheckPrimoSDKActivation();
-                }
-                return _PrimoSDK.VcdActivated;
-            }
+            get { return CheckedLicence.VcdActivated; }
         }
 
         public bool DVDRegistered
+        {
+            get { return CheckedLicence.DvdActivated; }
+        }
+
+        /// <summary>
+        /// The engine's licence, asked once before its first answer is read.
+        /// </summary>
+        private PrimoSDK CheckedLicence
         {
             get
             {
@@ -243,7 +244,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 {
                     CheckPrimoSDKActivation();
                 }
-                return _PrimoSDK.DvdActivated;
+                return _PrimoSDK;
             }
         }
 
