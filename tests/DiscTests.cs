@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using IXVEVO.CUE.Gallery.Projects.SlideShow;
 using Xunit;
 
@@ -8,6 +9,14 @@ namespace SlideShowTests
 {
     public class DiscTests
     {
+        /// <summary>
+        /// The pictures the album manifest in the folder lists.
+        /// </summary>
+        private static int AlbumPictures(string folder)
+        {
+            return XDocument.Load(Path.Combine(folder, "Album.pvm")).Descendants().Count(e => e.Name.LocalName == "StillRef" && e.Parent.Name.LocalName == "Foreground");
+        }
+
         [Fact]
         public void DiscOptionsListsTheWriterItsMediumAndSpeedsAndFollowsTheMedium()
         {
@@ -51,7 +60,7 @@ namespace SlideShowTests
                     string[] lines = File.ReadAllLines(Path.Combine(folder, "SS_Prefs.txt"));
                     Assert.Equal(new[] { "Image=Media\\a.jpg;Caption=a", "Image=Media\\tall.jpg;Caption=tall", "Image=Media\\c.tif.jpg;Caption=c" }, lines.Where(l => l.StartsWith("Image=")));
                     Assert.Contains("Captio=1", lines);
-                    Assert.True(File.Exists(Path.Combine(folder, "Album.pvm")));
+                    Assert.Equal(3, AlbumPictures(folder));
                     double size = Directory.GetFiles(folder, "*", SearchOption.AllDirectories).Sum(f => new FileInfo(f).Length);
                     Assert.Equal(size, SlideShowProject.FolderSize(folder));
                     Assert.Equal(0, SlideShowProject.FolderSize(Path.Combine(folder, "none")));
@@ -61,6 +70,8 @@ namespace SlideShowTests
                     wizard.Window.Tray.RemoveItem(2);
                     Assert.False(File.Exists(converted));
                     Assert.True(File.Exists(Path.Combine(folder, "Media", "a.jpg")));
+                    Ui.Answering(DialogResult.No, delegate { wizard.Window.GoToStep(4); wizard.Window.GoToStep(6); });
+                    Assert.Equal(2, AlbumPictures(folder));
                     Assert.StartsWith("2 ", Ui.Field<Label>(wizard.Page<Summary>("_Summary"), "_ImagesDataLabel").Text);
                 }
             });

@@ -89,7 +89,8 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         public SlideShowFormat SlideShowType { get; set; } = SlideShowFormat.CD;
         public SlideShowVCDFormatType VCDFormatType { get; set; } = SlideShowVCDFormatType.NTSC;
         /// <summary>
-        /// The transition the disc uses; None for Video CD.
+        /// The transition the disc uses: the Format step sets None when Video CD is chosen, and the
+        /// Settings step writes its list's choice, whatever the format.
         /// </summary>
         public TransitionsType Transition { get; set; } = TransitionsType.None;
         /// <summary>
@@ -334,6 +335,11 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             }
             Directory.CreateDirectory(Path.Combine(folder, "Media"));
             File.WriteAllText(Path.Combine(folder, CDPrefsName), BuildPreferences(folder, true));
+            // The manifest writer leaves out what it has written before.
+            for (int i = 0; i < _Images.Count; i++)
+            {
+                _Images[i].SentToMPV = false;
+            }
             File.Copy(_Images.GetMPV(_Images.AssetCount), Path.Combine(folder, "Album.pvm"), true);
         }
 
@@ -728,7 +734,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         }
 
         /// <summary>
-        /// Starts the engine's limited licence, which offers its activation, and ends it again.
+        /// Starts the engine's limited licence and ends it again.
         /// </summary>
         public void StartRegistrationProcess()
         {

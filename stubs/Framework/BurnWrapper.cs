@@ -195,7 +195,6 @@ namespace IXVEVO.CUE.Gallery.BurnWrapper
                 ProgressBar progressBar = new ProgressBar { Location = new Point(12, 40), Size = new Size(360, 20) };
                 Button cancelButton = new Button { Text = "Cancel", Location = new Point(297, 70) };
                 cancelButton.Click += delegate { _Cancelled = true; };
-                progressForm.Text = texts.Backup;
                 progressForm.ClientSize = new Size(384, 104);
                 progressForm.FormBorderStyle = FormBorderStyle.FixedDialog;
                 progressForm.Controls.AddRange(new Control[] { stageLabel, progressBar, cancelButton });
@@ -217,7 +216,7 @@ namespace IXVEVO.CUE.Gallery.BurnWrapper
                 }
                 catch (Exception ex)
                 {
-                    System.Diagnostics.Trace.WriteLine(texts.DiscWriteErrorMessage + " " + ex.Message);
+                    System.Diagnostics.Trace.WriteLine(texts.Backup + ": " + texts.DiscWriteErrorMessage + " " + ex.Message);
                     _Invoker.Status = CloseStatus.Failed;
                 }
                 progressForm.Close();
