@@ -95,13 +95,16 @@ namespace SlideShowTests
         }
 
         [Fact]
-        public void ClosingWithUnsavedChangesAsksAndCancelStopsTheClose()
+        public void ClosingAfterAnImageLeftTheTrayAsksAndCancelStopsTheClose()
         {
             Ui.Run(delegate
             {
                 using (Wizard wizard = new Wizard("a.jpg", "b.jpg"))
                 {
-                    wizard.Project.NeedSave = true;
+                    SaveThroughSaveStep(wizard, "Closing");
+                    Assert.Equal(0, Ui.Answering(DialogResult.No, delegate { wizard.Window.GoToStep(6); }));
+                    Assert.False(wizard.Project.NeedSave);
+                    wizard.Window.Tray.RemoveItem(0);
                     PluginStatus status = PluginStatus.Ok;
                     int asked = Ui.Answering(DialogResult.Cancel, delegate { status = wizard.Window.Component.ProjectStatus(true); });
                     Assert.Equal(1, asked);

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -73,6 +74,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         private PrimoSDK _PrimoSDK = new PrimoSDK();
         private bool _ActivationChecked = false;
         private SynchronizationContext _SyncContext = null;
+        private ASWrapComponent _ASWrapperObject = null;
         /// <summary>
         /// The full path of the chosen music file while the Settings step shows only its name.
         /// </summary>
@@ -153,8 +155,19 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         public bool WriterAvailable { get; set; } = false;
         [XmlIgnore]
         public bool AuthorScriptObjectCreated { get; set; } = false;
+        /// <summary>
+        /// The burning engine, created on first use; null when it cannot be created.
+        /// </summary>
         [XmlIgnore]
-        public ASWrapComponent ASWrapperObject { get; set; } = null;
+        public ASWrapComponent ASWrapperObject
+        {
+            get
+            {
+                InitializeASWrapper();
+                return _ASWrapperObject;
+            }
+            set { _ASWrapperObject = value; }
+        }
         [XmlIgnore]
         public ItemTray Tray { get; set; } = null;
         /// <summary>
@@ -177,7 +190,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
         public string DefaultProjDir
         {
-            get { return "My Slide Shows"; }
+            get { return "My Projects"; }
         }
 
         /// <summary>
@@ -273,7 +286,8 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
         /// <summary>
         /// Brings the image list in step with the given items, or with the tray's when null: still
-        /// images are added or kept, everything else is marked deleted.
+        /// images are added or kept, everything else is marked deleted. An image that comes or goes
+        /// marks the project changed.
         /// </summary>
         public void UpdateAssets(AssetList items)
         {
@@ -285,6 +299,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 }
                 items = Tray.AllItems();
             }
+            string before = ImageNames();
             _Images.DeleteAll();
             if (items != null)
             {
@@ -293,6 +308,16 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                     _Images.AddAsset(item.PathName, false);
                 }
             }
+            NeedSave = NeedSave || ImageNames() != before;
+        }
+
+        /// <summary>
+        /// The file names of the images, sorted: a save that points the list at the copies
+        /// beside the project file leaves them as they are.
+        /// </summary>
+        private string ImageNames()
+        {
+            return string.Join("|", _Images.Cast<MpvAsset>().Where(image => !image.Deleted).Select(image => Path.GetFileName(image.OrigFilename)).OrderBy(name => name).ToArray());
         }
 
         #endregion
@@ -471,7 +496,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         /// </summary>
         public void InitializeASWrapper()
         {
-            if (ASWrapperObject != null)
+            if (_ASWrapperObject != null)
             {
                 return;
             }
@@ -502,7 +527,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
         public void UnInitializeAswrapper()
         {
-            if (ASWrapperObject == null)
+            if (_ASWrapperObject == null)
             {
                 return;
             }
