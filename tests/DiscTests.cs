@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using IXVEVO.CUE.Gallery.Projects.SlideShow;
@@ -33,6 +34,10 @@ namespace SlideShowTests
                     Assert.Equal("DVD+RW", media.Text);
                     Assert.Equal(new[] { "16x", "8x", "4x" }, speeds.Items.Cast<string>());
                     Assert.Equal("E:", wizard.Project.ActiveDrive);
+                    speeds.SelectedIndex = 1;
+                    wizard.Window.MoveStep(1);
+                    Assert.Equal(8, wizard.Project.WriteSpeedIndex);
+                    wizard.Window.MoveStep(-1);
 
                     Disc.Remove();
                     Assert.True(Ui.WaitFor(() => media.Text == "No disc"));
@@ -75,6 +80,46 @@ namespace SlideShowTests
                     Assert.StartsWith("2 ", Ui.Field<Label>(wizard.Page<Summary>("_Summary"), "_ImagesDataLabel").Text);
                 }
             });
+        }
+
+        [Fact]
+        public void TheAlbumRefusesFilesItCannotShowAndKeepsSameNamedPicturesApart()
+        {
+            Ui.Run(delegate
+            {
+                using (Wizard wizard = new Wizard("a.jpg", "b.jpg"))
+                {
+                    MpvAssetCollection album = new MpvAssetCollection();
+                    string a = Path.Combine(wizard.Folder, "a.jpg"), b = Path.Combine(wizard.Folder, "b.jpg");
+                    Directory.CreateDirectory(Path.Combine(wizard.Folder, "other"));
+                    string otherA = wizard.MakeImage(Path.Combine("other", "a.jpg"));
+                    string broken = Path.Combine(wizard.Folder, "broken.jpg"), clip = Path.Combine(wizard.Folder, "clip.avi");
+                    File.WriteAllBytes(broken, new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 1, 2, 3 });
+                    File.WriteAllText(clip, "RIFF....AVI ");
+                    album.AddAsset(a, false);
+                    album.AddAsset(b, false);
+                    Assert.Equal(-1, album.AddAsset(clip, false));
+                    Assert.Equal(0, album.Swap(b, broken));
+                    Assert.Equal(0, album.Swap(b, clip));
+                    Assert.Equal(new[] { a, b }, album.Cast<MpvAsset>().Select(asset => asset.OrigFilename));
+
+                    album.AddAsset(otherA, false);
+                    XDocument manifest = XDocument.Load(album.GetMPV(3));
+                    Assert.Equal(9, manifest.Descendants().Where(e => e.Name.LocalName == "LastURL").Select(e => e.Value).Distinct().Count());
+                }
+            });
+        }
+
+        [Fact]
+        public async Task TheAlbumManifestIsWrittenForAMissingPictureAndATitleWithMarkupCharacters()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "SlideShowTests");
+            Directory.CreateDirectory(folder);
+            MpvAsset missing = new MpvAsset(Path.Combine(folder, "gone.jpg"), folder, new System.CodeDom.Compiler.TempFileCollection());
+            string file = Path.Combine(folder, "album.pvm");
+            Task write = Task.Run(() => new MpvWriter().CreateXmlFile(file, "Tom & <Jerry>", new System.Collections.ArrayList { missing }, 1));
+            Assert.Same(write, await Task.WhenAny(write, Task.Delay(10000)));
+            Assert.Equal("Tom & <Jerry>", XDocument.Load(file).Descendants().Single(e => e.Name.LocalName == "title").Value);
         }
 
         [Fact]

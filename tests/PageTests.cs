@@ -68,6 +68,16 @@ namespace SlideShowTests
                     Assert.Equal("7", Ui.Field<Label>(summary, "_TransitionsSpeedDataLabel").Text);
                     Assert.Equal(music, Ui.Field<Label>(summary, "_MusicDataLabel").Text);
                     Assert.Equal("Shown", Ui.Field<Label>(summary, "_CaptionsDataLabel").Text);
+
+                    Ui.Answering(DialogResult.No, delegate
+                    {
+                        wizard.Window.GoToStep(5);
+                        Ui.Field<TextBox>(wizard.Page<SaveSlideShow>("_SaveSlideShow"), "_ProjectNameTextBox").Text = "";
+                        wizard.Window.GoToStep(6);
+                        wizard.Window.GoToStep(5);
+                        wizard.Window.GoToStep(6);
+                    });
+                    Assert.Equal("PC Slide Show.SLD", Ui.Field<Label>(summary, "_SaveDataLabel").Text);
                 }
             });
         }

@@ -53,9 +53,12 @@ namespace SlideShowTests
                     Assert.True(File.Exists(file));
                     Assert.False(project.NeedSave);
                     Assert.Equal(new[] { "a.jpg", "c.tif", "tall.png" }, Directory.GetFiles(SlideShowProject.GetProjectFolder(file)).Select(Path.GetFileName).OrderBy(n => n));
+                    wizard.Window.Component.SaveFile(Path.ChangeExtension(file, ".2026"), wizard.Window.Component.SupportedProjectFileTypes[0], 0);
+                    Assert.Equal(file, wizard.Window.Component.ProjectFilename);
                 }
                 using (Wizard reopened = Wizard.Open(file))
                 {
+                    reopened.Window.Component.CreateProject(reopened.Window.Component.ProjectID, "Slide Show", new[] { file });
                     SlideShowProject project = reopened.Project;
                     Assert.Equal(SlideShowProject.TransitionsType.Clock, project.TransitionValue);
                     Assert.Equal(7, project.Delay);

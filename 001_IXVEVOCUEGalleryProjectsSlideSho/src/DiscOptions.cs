@@ -57,6 +57,8 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
       {
         components.Dispose();
       }
+      if( disposing )
+        _ToolTip.Dispose();
 			base.Dispose( disposing );
 		}
 
@@ -265,9 +267,9 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
       try
       {
 
-        // Drives are enumerated once. After the flag is set, later calls, including those from
-        // MediaChanged, return without reloading. An early return on a wrapper error leaves the
-        // flag false, so the next call tries again.
+        // Drives are enumerated once. After the flag is set, later calls return without
+        // reloading; MediaChanged clears it when a drive comes or goes. An early return on a
+        // wrapper error leaves the flag false, so the next call tries again.
         if (!_DivesLoaded)
         {
           if (_SlideShowPrjPreferences.ASWrapperObject != null)
@@ -401,10 +403,10 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
           _SlideShowPrjPreferences.DriveName = DriveInfo.ToString();
         }
         _SlideShowPrjPreferences.WriteSpeed = _WriteSpeedComboBox.SelectedIndex;
-        if (_WriteSpeedComboBox.Text != string.Empty && _WriteSpeedComboBox.Text.Length > 2)
+        if (_WriteSpeedComboBox.Text != string.Empty && _WriteSpeedComboBox.Text.Length > 1)
         {
-          // Strips the "x" suffix and parses the rest, so "16x" gives 16. Text of two characters
-          // or fewer, such as "8x", is not parsed and leaves WriteSpeedIndex unchanged.
+          // Strips the "x" suffix and parses the rest, so "16x" gives 16 and "8x" gives 8. Text
+          // of one character or none is not parsed and leaves WriteSpeedIndex unchanged.
           _SlideShowPrjPreferences.WriteSpeedIndex = Convert.ToInt32(_WriteSpeedComboBox.Text.Replace("x", ""));
         }
       }
@@ -421,6 +423,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
       Cursor.Current = Cursors.WaitCursor;
       if (args.MediaKinds == MediaEventKinds.DriveConnected || args.MediaKinds == MediaEventKinds.DriveDisconnected)
       {
+        _DivesLoaded = false;
         GetDriveDetails();
         LoadWriteSpeedComboBox();
       }
@@ -495,9 +498,10 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                   _WriteSpeedComboBox.Items.Add(writeSpeed);
                 }
               }
-              // Each reload selects the first speed, which raises SelectedIndexChanged and marks
-              // the project as needing a save.
-              _WriteSpeedComboBox.SelectedIndex = 0;
+              // Each reload selects the first speed once the list has one, which raises
+              // SelectedIndexChanged and marks the project as needing a save.
+              if (_WriteSpeedComboBox.Items.Count > 0)
+                _WriteSpeedComboBox.SelectedIndex = 0;
               _WriteSpeedComboBox.Enabled = true;
             }
           }

@@ -106,6 +106,8 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 		{
 			if( disposing && ( components != null ) )
 				components.Dispose();
+			if( disposing )
+				_ToolTip.Dispose();
 			base.Dispose( disposing );
 		}
 

@@ -63,10 +63,10 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             // all file references will be based on AssetID
             Process p = Process.GetCurrentProcess();
             System.Globalization.CultureInfo inv = new System.Globalization.CultureInfo("");
-            string tickstr = DateTime.Today.Ticks.ToString(inv); 
+            string tickstr = DateTime.Now.Ticks.ToString(inv); 
 
-            // Today's ticks plus the counter, for example "ID-<ticks>-0" and then "ID-<ticks>-1".
-            // Ticks come from the date only, so the counter alone keeps IDs apart within a day.
+            // The current ticks plus the counter, for example "ID-<ticks>-0" and then
+            // "ID-<ticks>-1". The counter keeps IDs apart within a run, the ticks across runs.
             _AssetID = "ID-" + tickstr + "-" + _Counter.ToString(CultureInfo.InvariantCulture);
             _Counter++;
             _TempDir = tempDir;
@@ -90,9 +90,13 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         public void CreateRenditions() 
         {
 
-            // A missing file leaves the sizes at 0 and RenditionsCreated false, so MpvWriter would
-            // spin forever waiting on this asset.
-            if (!File.Exists(_OrigFilename)) return;
+            // A missing file leaves the sizes at 0; RenditionsCreated is still set so MpvWriter
+            // does not wait on this asset.
+            if (!File.Exists(_OrigFilename))
+            {
+                _RenditionsCreated = true;
+                return;
+            }
 
             System.Drawing.Size infosize;
             ViewPerspective infovp;
@@ -164,12 +168,12 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         }
 
         /// <summary>
-        /// Both paths come from the source file name, so two sources with the same name in
-        /// different folders map to the same preview files.
+        /// Both paths come from the AssetID, so two sources with the same name in different
+        /// folders map to different preview files.
         /// </summary>
         private void SetThumbScreenPathnames() 
         {
-            string stem = System.IO.Path.GetFileNameWithoutExtension(_OrigFilename);
+            string stem = _AssetID;
 
             _ThumbFilename = _TempDir + "\\" + stem + "-thumb" + ".jpg";
             _ScreenFilename = _TempDir + "\\" + stem + "-screen" + ".jpg";
@@ -288,7 +292,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 // time a name is set. Later sets keep the existing ID.
                 if (_AssetID.Length == 0) 
                 {
-                    string tickstr = DateTime.Today.Ticks.ToString(CultureInfo.InvariantCulture); 
+                    string tickstr = DateTime.Now.Ticks.ToString(CultureInfo.InvariantCulture); 
 
                     _AssetID = "ID-" + tickstr + "-" + _Counter.ToString(CultureInfo.InvariantCulture);
                     _Counter++;
@@ -304,9 +308,9 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
         public void Restore() 
         {
-            // Assigns the field directly, so the preview paths and sizes stay as they were
-            // computed for the previous file.
-            _OrigFilename = _RestoreFilename;
+            // Goes through the property, so the preview paths and sizes are computed for the
+            // restored file.
+            OrigFilename = _RestoreFilename;
         }
     }
 }

@@ -95,6 +95,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
          if (ToFileIndex < 0 || FromFileIndex < 0)
          {
             newlistindex = 0;
+            return newlistindex;
          }
 
          MpvAsset mpvAsset = this[FromFileIndex];
@@ -263,7 +264,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
          bool stillimage = IXVEVO.CUE.Gallery.Asset.AssetTypes.IsStillImage(filename);
          if (!stillimage)
          {
-            return 0;
+            return retVal;
          }
          //check to see if its there or not,
         if (!forceNewAsset)

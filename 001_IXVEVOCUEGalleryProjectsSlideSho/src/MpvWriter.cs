@@ -94,9 +94,12 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
             // A null encoding makes the writer use UTF-8.
             XmlTextWriter writer = new XmlTextWriter(fileName,null);
-            _Doc.Save(writer);
-            writer.Flush();
-            writer.Close();
+            using (writer)
+            {
+                _Doc.Save(writer);
+                writer.Flush();
+                writer.Close();
+            }
 
 
             return _AssetList;
@@ -216,7 +219,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             nmfElement = AddElement(fileElement, "mpvp:Album");
             propsElement = AddElement(nmfElement, "nmf:Metadata");
             bagElement = AddElement(propsElement, "dc:Properties");
-            AddElement(bagElement, "dc:title").InnerXml = title;
+            AddElement(bagElement, "dc:title").InnerText = title;
             AddElement(fileElement, "mpv:AssetList");
             AddElement(nmfElement, "mpvp:Foreground");
         }

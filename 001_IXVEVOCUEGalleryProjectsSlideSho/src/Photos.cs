@@ -58,6 +58,8 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			// Clean up any resources being usedIn.
 			if (disposing && components != null)
 				components.Dispose();
+			if (disposing)
+				_ToolTip.Dispose();
 			base.Dispose(disposing);
 		} // Dispose()
 
@@ -244,6 +246,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			{
 				VideoWarningDialog myVideoWarningDialog = new VideoWarningDialog();
 				myVideoWarningDialog.ShowDialog();
+				myVideoWarningDialog.Dispose();
 			}
 		}
 
@@ -360,6 +363,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 						{
 							string myLine = string.Empty;
 							StreamReader txtConverter = new StreamReader(burnPrefsFilePath);
+							using (txtConverter)
 							while ((myLine = txtConverter.ReadLine()) != null)
 							{
 								// The name must appear after the first character of the line, and

@@ -74,6 +74,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 				{
 					components.Dispose();
 				}
+				_ToolTip.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -116,8 +117,8 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 				_DefaultNameSelected = true;
 			}
 
-			// A null or blank name gets a default that matches the slide-show format. Any other
-			// format leaves the name as it is.
+			// A null or blank name gets a default that matches the slide-show format, shown in the
+			// name box so that leaving the step keeps it. Any other format leaves the name as it is.
 			if (_DefaultNameSelected)
 			{
 				// only set the default name if the user didn't choose one
@@ -133,6 +134,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 				{
 					_SlideShowPrjPreferences.ProjectName = MyImagesResourcesFactory.Resources.StringResourceManager.GetString(Resources.DVD);
 				}
+				_ProjectNameTextBox.Text = _SlideShowPrjPreferences.ProjectName;
 			}
 
 			if (_SlideShowPrjPreferences.ProjectLocation != string.Empty)

@@ -131,6 +131,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 {
                     components.Dispose();
                 }
+                _ToolTip.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -580,6 +581,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                     this._BgMusicBrowseTextBox.Text = "";
                 }
             }
+            OpenDialog.Dispose();
         }
 
         private void _TransitionsComboBox_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -302,7 +302,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 		void IProjectComponent.CreateProject(string projectID, string displayName, string[] args)
 		{
             _DisplayName = displayName;
-			if( (args != null) && (args.Length > 0) )
+			if( (args != null) && (args.Length > 1) )
 			{
                 blnShowAppendTrayDialog = false;
 				((IProjectComponent)this).LoadProject(args[1].ToString(), displayName);
@@ -315,7 +315,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
 
             // FileMode.Open throws if the file does not exist.
-            using (FileStream fileStream = new FileStream(fileName, FileMode.Open))
+            using (FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
             {
                 XmlReader xmlReader = null;
                 try
@@ -651,13 +651,15 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             if (fileType.Tag == null)
             {
                 // The extension is forced, so "D:\Shows\trip.txt" is written as
-                // "D:\Shows\trip.SLD". _ProjectFilename below keeps the path as passed in.
+                // "D:\Shows\trip.SLD", and _ProjectFilename below names that file.
                 savePath = Path.ChangeExtension(filePath, ".SLD");
                 // The save page is told it is leaving step 5 before anything is written, so its
                 // leaving logic runs first. The image files are then copied before the XML is
                 // written.
                 _SaveSlideShow.PrepareToLeave(5);
                 _SlideShowPrj.SaveProjectCopyImageFiles(savePath);
+                // The serializer is built in the background; the save waits for that to finish.
+                _PSIAsyncResult.AsyncWaitHandle.WaitOne();
                 using (TextWriter textWriter = new StreamWriter(savePath))
                 {
                     _ProjectSerializer.Serialize(textWriter, _SlideShowPrj);
@@ -666,7 +668,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 _FileFormatIndex = 0; 
                 _SlideShowPrj.NeedSave = false;
                 _SlideShowPrj.ProjectSaved = true;
-                _ProjectFilename = filePath;  
+                _ProjectFilename = savePath;  
             }
 
 		}

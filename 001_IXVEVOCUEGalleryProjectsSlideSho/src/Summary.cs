@@ -115,6 +115,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 				{
 					components.Dispose();
 				}
+				_ToolTip.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -719,7 +720,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
     /// </summary>
     void IWorkareaUI.Deactivate()
     {
-              
+      _SlideShowPrjPreferences.BurnComplete -= new BurnCompleteEventHandler(_SlideShowPrjPreferences_BurnComplete);
     }
     
     #endregion
@@ -1573,6 +1574,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
           // are dropped, and anything from ";Caption=" on is cut off. For CD projects the
           // remainder is relative to the prefs folder, so that folder is prefixed.
           TextReader tr = new StreamReader(strPrefFile);
+          using (tr)
           while ((str = tr.ReadLine()) != null)
           {
             if (str.IndexOf(FileName) > 0)

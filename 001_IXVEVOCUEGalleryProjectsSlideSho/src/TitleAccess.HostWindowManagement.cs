@@ -432,7 +432,11 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             }
 
             // Handlers attached here are detached in Deactivate. Selection changes made while the
-            // panel is inactive therefore do not reach the providers or mark the project.
+            // panel is inactive therefore do not reach the providers or mark the project. The
+            // colour handlers the designer attached are detached first, so each runs once.
+            _BGColorComboBox.SelectedIndexChanged -= _BGColorComboBox_SelectedIndexChanged;
+            _FontColor1ComboBox.SelectedIndexChanged -= _FontColor1ComboBox_SelectedIndexChanged;
+            _FontColor2ComboBox.SelectedIndexChanged -= _FontColor2ComboBox_SelectedIndexChanged;
             _BGColorComboBox.SelectedIndexChanged += _BGColorComboBox_SelectedIndexChanged;
             _FontColor1ComboBox.SelectedIndexChanged += _FontColor1ComboBox_SelectedIndexChanged;
             _FontColor2ComboBox.SelectedIndexChanged += _FontColor2ComboBox_SelectedIndexChanged;

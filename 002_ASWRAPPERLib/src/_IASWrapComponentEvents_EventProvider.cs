@@ -46,7 +46,8 @@ namespace ASWRAPPERLib
         {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = m_aEventSinkHelpers.Count;
+                // The sink list is null before the first add and after the last removal.
+                int count = ((m_aEventSinkHelpers == null) ? 0 : m_aEventSinkHelpers.Count);
                 int index = 0;
                 if ((0 < count)) {
                     for (
