@@ -47,7 +47,7 @@ namespace SlideShowTests
             OnVideoCDFormat(delegate (Wizard wizard, Format format)
             {
                 wizard.Project.VCDFormatType = SlideShowProject.SlideShowVCDFormatType.NTSC;
-                Ui.Answering(DialogResult.OK, delegate (Form dialog) { Ui.Field<RadioButton>(dialog, "_2Radiobutton").Checked = true; },
+                Ui.Answering(DialogResult.OK, delegate (Form dialog) { Ui.Field<RadioButton>(dialog, "_PALRadiobutton").Checked = true; },
                     delegate { Ui.Field<Button>(format, "_OptionButton").PerformClick(); });
                 Assert.Equal(SlideShowProject.SlideShowVCDFormatType.PAL, wizard.Project.VCDFormatType);
                 Ui.Answering(DialogResult.Cancel, delegate { Ui.Field<Button>(format, "_OptionButton").PerformClick(); });

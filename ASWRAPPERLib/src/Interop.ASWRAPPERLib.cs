@@ -21,10 +21,10 @@ namespace ASWRAPPERLib
 
         /// <summary>
         /// Invoked by the COM source through dispatch ID 1 of _IASWrapComponentEvents. The ref
-        /// parameters are passed straight through, so any change a handler makes to a or b is
-        /// visible to the caller once the call returns.
+        /// parameters are passed straight through, so any change a handler makes to lProgress or
+        /// bstrTask is visible to the caller once the call returns.
         /// </summary>
-        public void ReportProgress(ref double a, ref string b)
+        public void ReportProgress(ref double lProgress, ref string bstrTask)
         {
             // A notification that arrives before a handler is attached, or after it is removed, is
             // dropped here rather than throwing a NullReferenceException back across the COM
@@ -33,7 +33,7 @@ namespace ASWRAPPERLib
             {
                 // Runs on whatever thread the COM source raises the event on, so a handler that
                 // updates UI must marshal the call itself.
-                this.m_ReportProgressDelegate(ref a, ref b);
+                this.m_ReportProgressDelegate(ref lProgress, ref bstrTask);
             }
         }
         

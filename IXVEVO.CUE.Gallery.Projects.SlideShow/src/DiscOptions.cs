@@ -33,7 +33,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
 		#region Globals        
     private SlideShowProject _SlideShowPrjPreferences = null;
-    private bool _DivesLoaded = false;
+    private bool _DrivesLoaded = false;
     private ToolTip _ToolTip = new ToolTip();
 		#endregion
     private objDriveInfo DriveInfo = null;
@@ -270,12 +270,12 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         // Drives are enumerated once. After the flag is set, later calls return without
         // reloading; MediaChanged clears it when a drive comes or goes. An early return on a
         // wrapper error leaves the flag false, so the next call tries again.
-        if (!_DivesLoaded)
+        if (!_DrivesLoaded)
         {
           if (_SlideShowPrjPreferences.ASWrapperObject != null)
           {
             string driveName = string.Empty;
-            int totalCount = 0, logicalDriveIndex = 0;
+            int totalCount = 0, deviceType = 0;
             int result = -1;
             bool driveExists = false;
             _DriveComboBox.Items.Clear();
@@ -293,21 +293,20 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
               for (int i = 0; i < totalCount; i++)
               {
                 result = -1;
-                int supportVolumeSet = 0;
-                // The stored DriveIndex is the loop position i, not the logicalDriveIndex this
-                // call returns; later calls pass DriveIndex back to the wrapper as the drive's
-                // index.
-                _SlideShowPrjPreferences.ASWrapperObject.GetDriveName(ref i, ref driveName, out logicalDriveIndex, out supportVolumeSet, out result);
+                int isWriter = 0;
+                // The stored DriveIndex is the loop position i; later calls pass it back to the
+                // wrapper as the drive's index.
+                _SlideShowPrjPreferences.ASWrapperObject.GetDriveName(ref i, ref driveName, out deviceType, out isWriter, out result);
                 if (result != 0)
                 {
                   MessageDialog.Show(GalleryAccess.GalleryMainWindow, MyImagesResourcesFactory.Resources.StringResourceManager.GetString(Resources.GetDriveError), 
                     MyImagesResourcesFactory.Resources.StringResourceManager.GetString(Resources.GenericTitle), MessageBoxButtons.OK, MessageBoxIcon.Error);
                   return;
                 }
-                // Only drives reporting supportVolumeSet == 1 are listed, so a combo index can
+                // Only drives reporting isWriter == 1 are listed, so a combo index can
                 // differ from the device index. Both are kept: Drive holds the combo position,
                 // LogicalDriveIndex the device position.
-                if (supportVolumeSet == 1)
+                if (isWriter == 1)
                 {
                   DriveInfo = new objDriveInfo();
                   DriveInfo.DriveIndex = i;
@@ -341,7 +340,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
             }
           }
-          _DivesLoaded = true;
+          _DrivesLoaded = true;
         }
       }
       catch (Exception ex)
@@ -423,7 +422,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
       Cursor.Current = Cursors.WaitCursor;
       if (args.MediaKinds == MediaEventKinds.DriveConnected || args.MediaKinds == MediaEventKinds.DriveDisconnected)
       {
-        _DivesLoaded = false;
+        _DrivesLoaded = false;
         GetDriveDetails();
         LoadWriteSpeedComboBox();
       }
@@ -483,17 +482,17 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
               _SlideShowPrjPreferences.ASWrapperObject.GetSpeedValues(logicalIndex, i, ref writeSpeed, out result);
               if (result == 0)
               {
-                bool notexist = false;
-                // Skips speed strings already in the list. notexist is set when a match is found.
+                bool exists = false;
+                // Skips speed strings already in the list. exists is set when a match is found.
                 for (int counter = 0; counter < _WriteSpeedComboBox.Items.Count; counter++)
                 {
                   if (_WriteSpeedComboBox.Items[counter].ToString() == writeSpeed)
                   {
-                    notexist = true;
+                    exists = true;
                     break;
                   }
                 }
-                if (!notexist)
+                if (!exists)
                 {
                   _WriteSpeedComboBox.Items.Add(writeSpeed);
                 }

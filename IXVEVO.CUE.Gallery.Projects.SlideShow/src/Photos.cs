@@ -273,8 +273,8 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			// been chosen.
 			if (this.mediaCapacity <= 0 && this._SlideShowPrjPreferences.LogicalDriveIndex < 0)
 				_Summary.GetDriveDetails();
-			int mediaType = 0;
-			this._SlideShowPrjPreferences.ASWrapperObject.GetMediaCapacity(this._SlideShowPrjPreferences.LogicalDriveIndex, out this.mediaCapacity, out mediaType);
+			int result = 0;
+			this._SlideShowPrjPreferences.ASWrapperObject.GetMediaCapacity(this._SlideShowPrjPreferences.LogicalDriveIndex, out this.mediaCapacity, out result);
 
 			// convert the returned capacity to MB
 			mediaCapacity = (long)(mediaCapacity / 1048576.000);

@@ -154,12 +154,12 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         {
             if (!DesignMode)
             {
-                System.Drawing.Color frontcolor;
                 System.Drawing.Color backcolor;
+                System.Drawing.Color forecolor;
 
-                Skin.GetApplicationColors(out frontcolor, out backcolor);
-                this.BackColor = frontcolor;
-                this.ForeColor = backcolor;
+                Skin.GetApplicationColors(out backcolor, out forecolor);
+                this.BackColor = backcolor;
+                this.ForeColor = forecolor;
             }
         }
 

@@ -19,7 +19,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         /// Raise this when the stored layout changes so that older settings fail Validate.
         /// </summary>
         private static int _CurrentVersion = 1;
-        private static String _AssemblyName = String.Empty;
+        private static String _FileName = String.Empty;
 
         /// <summary>
         /// New instances start at the current version, so a default object always passes Validate.
@@ -98,7 +98,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         {
             // The file name is built once and cached in a static field; an empty cache means it
             // has not been computed yet.
-            if (SlideShowSettings._AssemblyName.Length <= 0)
+            if (SlideShowSettings._FileName.Length <= 0)
             {
                 // Used as the base name when the executing assembly or its name is unavailable.
                 String assemblyName = "SlideShowDisc";
@@ -113,10 +113,10 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 }
 
                 // For example, an assembly named "SlideShowDisc" gives "SlideShowDisc.settings".
-                SlideShowSettings._AssemblyName = assemblyName + ".settings";
+                SlideShowSettings._FileName = assemblyName + ".settings";
             }
 
-            return SlideShowSettings._AssemblyName;
+            return SlideShowSettings._FileName;
         }
 
         /// <summary>

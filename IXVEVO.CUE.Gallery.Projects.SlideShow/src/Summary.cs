@@ -703,7 +703,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
       // Runs after the data texts are filled in, because the speed suffix is placed from the
       // auto-sized width of the speed text.
-      SummeryScreen();
+      SummaryScreen();
 
       // This only disables the button; nothing in Activate enables it when a writer is present.
       if (!_SlideShowPrjPreferences.WriterAvailable)
@@ -728,7 +728,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
     /// <summary>
     /// TO show teh summary screen  
     /// </summary>
-    private void SummeryScreen()
+    private void SummaryScreen()
     {
       long ParentWidth = 0;
       int SmallScreen = 0;
@@ -1102,9 +1102,9 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 
                 // A device type of 0 marks a drive that supports the chosen format. The first such
                 // drive is used and the scan stops.
-                int VerificationLevel = 0;
-                int ClearWritable = 0;
-                _SlideShowPrjPreferences.ASWrapperObject.GetDriveName(ref lIndex,ref DeviceName,out ClearWritable,out VerificationLevel,out ok);
+                int IsWriter = 0;
+                int DriveType = 0;
+                _SlideShowPrjPreferences.ASWrapperObject.GetDriveName(ref lIndex,ref DeviceName,out DriveType,out IsWriter,out ok);
 
                 // The logical index is saved before the name is shortened, so it is kept even if
                 // shortening throws.
@@ -1495,7 +1495,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
       // Layout must run after the widths are set, because row heights depend on the data label
       // widths.
-      SummeryScreen();
+      SummaryScreen();
 
       // Auto-sized first so the buttons can be placed just right of the size text.
       _DiscSizeDataLabel.AutoSize = true;

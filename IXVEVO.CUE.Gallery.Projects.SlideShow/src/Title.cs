@@ -558,7 +558,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 
         private void LoadFontColors()
         {
-            int nColorBlackIndex = 0;
+            int nColorDimGrayIndex = 0;
             int nColorWhiteIndex = 0;
             FontColorCollection fontColors;
 
@@ -575,7 +575,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 // colour is not found, index 0 is used.
                 if (fontColors[i].Color == System.Drawing.Color.DimGray)
                 {
-                    nColorBlackIndex = i;
+                    nColorDimGrayIndex = i;
                 }
                 if (fontColors[i].Color == System.Drawing.Color.White)
                 {
@@ -591,7 +591,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 this._FontColor2ComboBox.Items.Add(fontColors[i]);
             }
             // Default to the indexes that we found in the set of colors
-            this._BGColorComboBox.SelectedIndex = nColorBlackIndex;
+            this._BGColorComboBox.SelectedIndex = nColorDimGrayIndex;
             this._FontColor1ComboBox.SelectedIndex = nColorWhiteIndex;
             this._FontColor2ComboBox.SelectedIndex = nColorWhiteIndex;
         }

@@ -14,7 +14,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 		private IXVEVO.CUE.Windows.Controls.OneVoice.CommandButton _OKButton;
 		private IXVEVO.CUE.Windows.Controls.LimitedL10N.Label _Par1Label;
 		private IXVEVO.CUE.Windows.Controls.LimitedL10N.Label _TitleLabel;
-		private IXVEVO.CUE.Windows.Controls.OneVoice.CommandButton _CancelpButton;
+		private IXVEVO.CUE.Windows.Controls.OneVoice.CommandButton _CancelButton;
 		private IXVEVO.CUE.Windows.Controls.LimitedL10N.Label _Par2Label;
 		private IXVEVO.CUE.Windows.Controls.LimitedL10N.Label _Par3Label;
 		private IXVEVO.CUE.Windows.Controls.LimitedL10N.Label _Par4Label;
@@ -23,8 +23,8 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 		/// Both radio buttons sit directly on the form, so they form one group: checking one clears
 		/// the other.
 		/// </summary>
-		private IXVEVO.CUE.Windows.Controls.LimitedL10N.RadioButton _1Radiobutton;
-		private IXVEVO.CUE.Windows.Controls.LimitedL10N.RadioButton _2Radiobutton;
+		private IXVEVO.CUE.Windows.Controls.LimitedL10N.RadioButton _NTSCRadiobutton;
+		private IXVEVO.CUE.Windows.Controls.LimitedL10N.RadioButton _PALRadiobutton;
 
 		/// <summary>
 		/// Required designer variable.
@@ -44,10 +44,10 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			// The first choice is NTSC and the second PAL; the project's format is checked, so
 			// closing without a change keeps it.
 			_OKButton.DialogResult = DialogResult.OK;
-			_CancelpButton.DialogResult = DialogResult.Cancel;
-			CancelButton = _CancelpButton;
-			_1Radiobutton.Checked = (slideShowProject.VCDFormatType == SlideShowProject.SlideShowVCDFormatType.NTSC);
-			_2Radiobutton.Checked = !_1Radiobutton.Checked;
+			_CancelButton.DialogResult = DialogResult.Cancel;
+			CancelButton = _CancelButton;
+			_NTSCRadiobutton.Checked = (slideShowProject.VCDFormatType == SlideShowProject.SlideShowVCDFormatType.NTSC);
+			_PALRadiobutton.Checked = !_NTSCRadiobutton.Checked;
 		}
 
 		/// <summary>
@@ -57,7 +57,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 		{
 			get
 			{
-				return _2Radiobutton.Checked ? SlideShowProject.SlideShowVCDFormatType.PAL : SlideShowProject.SlideShowVCDFormatType.NTSC;
+				return _PALRadiobutton.Checked ? SlideShowProject.SlideShowVCDFormatType.PAL : SlideShowProject.SlideShowVCDFormatType.NTSC;
 			}
 		}
 
@@ -111,13 +111,13 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			this._OKButton = new IXVEVO.CUE.Windows.Controls.OneVoice.CommandButton();
 			this._Par1Label = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
 			this._TitleLabel = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
-			this._CancelpButton = new IXVEVO.CUE.Windows.Controls.OneVoice.CommandButton();
+			this._CancelButton = new IXVEVO.CUE.Windows.Controls.OneVoice.CommandButton();
 			this._Par2Label = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
 			this._Par3Label = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
 			this._Par4Label = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
 			this._Par5Label = new IXVEVO.CUE.Windows.Controls.LimitedL10N.Label();
-			this._1Radiobutton = new IXVEVO.CUE.Windows.Controls.LimitedL10N.RadioButton();
-			this._2Radiobutton = new IXVEVO.CUE.Windows.Controls.LimitedL10N.RadioButton();
+			this._NTSCRadiobutton = new IXVEVO.CUE.Windows.Controls.LimitedL10N.RadioButton();
+			this._PALRadiobutton = new IXVEVO.CUE.Windows.Controls.LimitedL10N.RadioButton();
 			this.SuspendLayout();
 			// 
 			// _OKButton
@@ -152,17 +152,17 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			this._TitleLabel.TabIndex = 5;
 			this._TitleLabel.Text = resources.GetString("_TitleLabel.Text");
 			// 
-			// _CancelpButton
+			// _CancelButton
 			// 
-			this._CancelpButton.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
-			this._CancelpButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Default;
-			this._CancelpButton.Font = ((System.Drawing.Font)(resources.GetObject("_CancelpButton.Font")));
-			this._CancelpButton.Image = null;
-			this._CancelpButton.Location = ((System.Drawing.Point)(resources.GetObject("_CancelpButton.Location")));
-			this._CancelpButton.Name = "_CancelpButton";
-			this._CancelpButton.Size = ((System.Drawing.Size)(resources.GetObject("_CancelpButton.Size")));
-			this._CancelpButton.TabIndex = 6;
-			this._CancelpButton.Text = resources.GetString("_CancelpButton.Text");
+			this._CancelButton.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
+			this._CancelButton.CommandButtonStyle = IXVEVO.CUE.Windows.Controls.OneVoice.CommandButtonStyleEnum.Default;
+			this._CancelButton.Font = ((System.Drawing.Font)(resources.GetObject("_CancelButton.Font")));
+			this._CancelButton.Image = null;
+			this._CancelButton.Location = ((System.Drawing.Point)(resources.GetObject("_CancelButton.Location")));
+			this._CancelButton.Name = "_CancelButton";
+			this._CancelButton.Size = ((System.Drawing.Size)(resources.GetObject("_CancelButton.Size")));
+			this._CancelButton.TabIndex = 6;
+			this._CancelButton.Text = resources.GetString("_CancelButton.Text");
 			// 
 			// _Par2Label
 			// 
@@ -204,25 +204,25 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			this._Par5Label.TabIndex = 3;
 			this._Par5Label.Text = resources.GetString("_Par5Label.Text");
 			// 
-			// _1Radiobutton
+			// _NTSCRadiobutton
 			// 
-			this._1Radiobutton.Font = ((System.Drawing.Font)(resources.GetObject("_1Radiobutton.Font")));
-			this._1Radiobutton.Image = null;
-			this._1Radiobutton.Location = ((System.Drawing.Point)(resources.GetObject("_1Radiobutton.Location")));
-			this._1Radiobutton.Name = "_1Radiobutton";
-			this._1Radiobutton.Size = ((System.Drawing.Size)(resources.GetObject("_1Radiobutton.Size")));
-			this._1Radiobutton.TabIndex = 21;
-			this._1Radiobutton.Text = resources.GetString("_1Radiobutton.Text");
+			this._NTSCRadiobutton.Font = ((System.Drawing.Font)(resources.GetObject("_NTSCRadiobutton.Font")));
+			this._NTSCRadiobutton.Image = null;
+			this._NTSCRadiobutton.Location = ((System.Drawing.Point)(resources.GetObject("_NTSCRadiobutton.Location")));
+			this._NTSCRadiobutton.Name = "_NTSCRadiobutton";
+			this._NTSCRadiobutton.Size = ((System.Drawing.Size)(resources.GetObject("_NTSCRadiobutton.Size")));
+			this._NTSCRadiobutton.TabIndex = 21;
+			this._NTSCRadiobutton.Text = resources.GetString("_NTSCRadiobutton.Text");
 			// 
-			// _2Radiobutton
+			// _PALRadiobutton
 			// 
-			this._2Radiobutton.Font = ((System.Drawing.Font)(resources.GetObject("_2Radiobutton.Font")));
-			this._2Radiobutton.Image = null;
-			this._2Radiobutton.Location = ((System.Drawing.Point)(resources.GetObject("_2Radiobutton.Location")));
-			this._2Radiobutton.Name = "_2Radiobutton";
-			this._2Radiobutton.Size = ((System.Drawing.Size)(resources.GetObject("_2Radiobutton.Size")));
-			this._2Radiobutton.TabIndex = 21;
-			this._2Radiobutton.Text = resources.GetString("_2Radiobutton.Text");
+			this._PALRadiobutton.Font = ((System.Drawing.Font)(resources.GetObject("_PALRadiobutton.Font")));
+			this._PALRadiobutton.Image = null;
+			this._PALRadiobutton.Location = ((System.Drawing.Point)(resources.GetObject("_PALRadiobutton.Location")));
+			this._PALRadiobutton.Name = "_PALRadiobutton";
+			this._PALRadiobutton.Size = ((System.Drawing.Size)(resources.GetObject("_PALRadiobutton.Size")));
+			this._PALRadiobutton.TabIndex = 21;
+			this._PALRadiobutton.Text = resources.GetString("_PALRadiobutton.Text");
 			// 
 			// VideoModeDialog
 			// 
@@ -233,14 +233,14 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 			this.ClientSize = ((System.Drawing.Size)(resources.GetObject("$this.ClientSize")));
 			this.Controls.Add(this._Par3Label);
 			this.Controls.Add(this._Par2Label);
-			this.Controls.Add(this._1Radiobutton);
-			this.Controls.Add(this._CancelpButton);
+			this.Controls.Add(this._NTSCRadiobutton);
+			this.Controls.Add(this._CancelButton);
 			this.Controls.Add(this._TitleLabel);
 			this.Controls.Add(this._Par1Label);
 			this.Controls.Add(this._OKButton);
 			this.Controls.Add(this._Par4Label);
 			this.Controls.Add(this._Par5Label);
-			this.Controls.Add(this._2Radiobutton);
+			this.Controls.Add(this._PALRadiobutton);
 			this.Font = ((System.Drawing.Font)(resources.GetObject("$this.Font")));
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
