@@ -53,7 +53,7 @@ namespace ASWRAPPERLib
     [System.Runtime.InteropServices.TypeLibType(((System.Int16)(System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate)))]
     [System.Runtime.InteropServices.GuidAttribute("81F0237C-E2FD-49E6-8E99-1434D6E13375")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
-    [System.Runtime.InteropServices.ComSourceInterfacesAttribute(((string)("ASWRAPPERLib._IASWrapComponentEvents\0\0")))]
+    [System.Runtime.InteropServices.ComSourceInterfacesAttribute("ASWRAPPERLib._IASWrapComponentEvents\0\0")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class ASWrapComponentClass : IASWrapComponent
     {

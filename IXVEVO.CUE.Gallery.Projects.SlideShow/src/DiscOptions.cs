@@ -311,7 +311,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                   DriveInfo = new objDriveInfo();
                   DriveInfo.DriveIndex = i;
                   DriveInfo.DriveName = driveName;
-                  _DriveComboBox.Items.Add((object)this.DriveInfo);
+                  _DriveComboBox.Items.Add(this.DriveInfo);
                   driveExists = true;
 
                 }
@@ -367,12 +367,10 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         {
           LoadWriteSpeedComboBox();
         }
-        string temp = DriveInfo.DriveName.ToString();
         // ActiveDrive is the first two characters of the drive name, for example "E:" from "E:\
         // ...". MediaChanged compares it with args.Drive. A name shorter than two characters
         // throws here and ends in the catch below.
-        temp = temp.Substring(0, 2);
-        _SlideShowPrjPreferences.ActiveDrive = temp;
+        _SlideShowPrjPreferences.ActiveDrive = DriveInfo.DriveName.Substring(0, 2);
         Cursor.Current = myCursor;
 
       }

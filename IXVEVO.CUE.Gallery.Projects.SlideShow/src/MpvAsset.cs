@@ -61,9 +61,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         {
             //setup asset counter and ID -- _Counter added to AssetID string so names are unique
             // all file references will be based on AssetID
-            Process p = Process.GetCurrentProcess();
-            System.Globalization.CultureInfo inv = new System.Globalization.CultureInfo("");
-            string tickstr = DateTime.Now.Ticks.ToString(inv); 
+            string tickstr = DateTime.Now.Ticks.ToString(CultureInfo.InvariantCulture); 
 
             // The current ticks plus the counter, for example "ID-<ticks>-0" and then
             // "ID-<ticks>-1". The counter keeps IDs apart within a run, the ticks across runs.
@@ -73,9 +71,6 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             _TempFiles = tempFiles;
 
             _OrigFilename = filename;
-
-            string fileext = System.IO.Path.GetExtension(_OrigFilename);
-            fileext = fileext.ToLower(System.Globalization.CultureInfo.InvariantCulture);
 
             // Needs _TempDir, so it has to run after _TempDir is assigned above.
             SetThumbScreenPathnames();

@@ -94,8 +94,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             ToFileIndex = AddAsset(photoTo, true);
          if (ToFileIndex < 0 || FromFileIndex < 0)
          {
-            newlistindex = 0;
-            return newlistindex;
+            return 0;
          }
 
          MpvAsset mpvAsset = this[FromFileIndex];
@@ -280,9 +279,6 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             }
          }
 
-         string strExtension = Path.GetExtension(filename);
-         strExtension =
-         strExtension.ToLower(CultureInfo.InvariantCulture);
          newadd = new MpvAsset(filename, _TempDir, _TempFiles);
          // Only images with a positive height and width are added; otherwise -1 is returned.
          if (newadd.OrigHeight > 0 && newadd.OrigWidth > 0)

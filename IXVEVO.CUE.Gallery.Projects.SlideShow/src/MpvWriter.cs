@@ -69,8 +69,8 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 {
                     if (i == 0) 
                     {
-                        // Busy-waits until CreateRenditions has finished. It never returns if that
-                        // method exits early.
+                        // Busy-waits until CreateRenditions has finished, which sets the flag on
+                        // every path.
                         while (!orig.RenditionsCreated) 
                         {
                             Thread.Sleep(0);
@@ -116,11 +116,10 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             string screenid = origid +"_screen";
             string thumbid = origid + "_thumb";
 
-            MpvAsset occopy = orig;
-            _AssetList.Add(occopy);
+            _AssetList.Add(orig);
             AddToAlbum(origid);
-            AddAsset(occopy, screenid, RenditionType.Screen);
-            AddAsset(occopy, thumbid, RenditionType.Thumb);
+            AddAsset(orig, screenid, RenditionType.Screen);
+            AddAsset(orig, thumbid, RenditionType.Thumb);
             
             // The original's Still is written last, after its screen and thumbnail Stills.
             XmlElement assetElement = AddAsset(orig,origid,RenditionType.Orig);

@@ -286,7 +286,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 				projectSize = Summary.keepsize; // keep size updated
 				// The ratio uses the shared Summary.keepsize against the truncated capacity, so it
 				// can exceed 100 when the project outgrows the disc.
-				double percent = (((double)this.projectSize / this.mediaCapacity) * 100.0);
+				double percent = ((this.projectSize / this.mediaCapacity) * 100.0);
 				if (percent < 0)
 					percent = 0;
 				// Rounding up means any non-zero use shows at least 1%, e.g. 351 / 700 = 50.14%
@@ -415,7 +415,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 				// This re-reads Summary.keepsize, so the removed file's size must already be
 				// deducted there.
 				projectSize = Summary.keepsize;
-				double percent = (((double)this.projectSize / this.mediaCapacity) * 100.0);
+				double percent = ((this.projectSize / this.mediaCapacity) * 100.0);
 				if (percent < 0)
 					percent = 0;
 				percent = Math.Ceiling(percent);

@@ -39,11 +39,11 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 				_SlideShowPrjPreferences.ProjectLocation = _DefaultSlideShowDir;	
 			}
 			// if empty or the same as temp dir
-			string _ProjectDir = Path.GetFullPath(_SlideShowPrjPreferences.ProjectLocation).ToString();
+			string _ProjectDir = Path.GetFullPath(_SlideShowPrjPreferences.ProjectLocation);
 			// Path.GetTempPath ends with a separator and GetDirectoryName strips it, so this
 			// matches a location that is exactly the temp folder, which is then replaced by the
 			// default folder.
-			if (_ProjectDir.ToString() == Path.GetDirectoryName(Path.GetTempPath()).ToString())
+			if (_ProjectDir == Path.GetDirectoryName(Path.GetTempPath()))
 			{	
 				_SlideShowPrjPreferences.ProjectLocation = _DefaultSlideShowDir;	
 			}
@@ -105,7 +105,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 				if (_SlideShowPrjPreferences.ProjectName.Trim() != string.Empty)
 				{
 					// use the name of the file if it exists
-					_ProjectNameTextBox.Text = _SlideShowPrjPreferences.ProjectName.ToString();
+					_ProjectNameTextBox.Text = _SlideShowPrjPreferences.ProjectName;
 				}
 				else
 				{

@@ -104,7 +104,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             if (_SlideShowPrjPreferences.BackgroundMusic.Length > 0)
             {
                 _SlideShowPrjPreferences.sFullPath = _SlideShowPrjPreferences.BackgroundMusic;
-                this._BgMusicBrowseTextBox.Text = System.IO.Path.GetFileName(_SlideShowPrjPreferences.BackgroundMusic).ToString();
+                this._BgMusicBrowseTextBox.Text = System.IO.Path.GetFileName(_SlideShowPrjPreferences.BackgroundMusic);
             }
 
             if (_SlideShowPrjPreferences.ShowImageCaption)
@@ -567,8 +567,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 if (OpenDialog.FileName.EndsWith(".mp3", StringComparison.OrdinalIgnoreCase) || OpenDialog.FileName.EndsWith(".wav", StringComparison.OrdinalIgnoreCase))
                 {
                     _SlideShowPrjPreferences.sFullPath = OpenDialog.FileName;
-                    string BKGMusic = System.IO.Path.GetFileName(OpenDialog.FileName);
-                    this._BgMusicBrowseTextBox.Text = BKGMusic;                  
+                    this._BgMusicBrowseTextBox.Text = System.IO.Path.GetFileName(OpenDialog.FileName);
                 }
                 else
                 {

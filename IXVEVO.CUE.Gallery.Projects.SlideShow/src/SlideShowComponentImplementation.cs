@@ -87,7 +87,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             _PSMethodInvoker = new MethodInvoker(this.BackgroundInstantiateProjectSerializer);
             // XmlSerializer construction for SlideShowProject is slow, so it starts here in the
             // background. LoadProject waits for it through _PSIAsyncResult before deserializing.
-            _PSIAsyncResult = (IAsyncResult)_PSMethodInvoker.BeginInvoke(null, null);
+            _PSIAsyncResult = _PSMethodInvoker.BeginInvoke(null, null);
 
          
         }

@@ -1055,8 +1055,6 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
             return;
           }
 
-          string[] DeviceType = new string[DeviceCount];
-
           if(DeviceCount > 0) 
           {
             for(int lIndex = 0; lIndex < DeviceCount; lIndex++) 
@@ -1111,7 +1109,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 _SlideShowPrjPreferences.LogicalDriveIndex = lIndex;
              
                 //for simplicity, we only want the drive letter
-                string DriveLetter = DeviceName.ToString();
+                string DriveLetter = DeviceName;
                 // Keeps the first two characters, for example "E:". A name shorter than two
                 // characters throws. The catch logs it, ActiveDrive stays unset, and the full name
                 // is still stored as DriveName.
@@ -1238,7 +1236,6 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
     private void _SlideShowPrjPreferences_BurnComplete(object sender, BurnCompleteEventArgs args)
     {
       //once a dialog is displayed after the burn, this should be enabled.
-      string BurnStatus = args.BurnStatus;
       // Enables burning again whatever status the burn reported.
       _StartBurnButton.Enabled = true;
     }

@@ -843,7 +843,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 }
                 catch (Exception Err)
                 {
-                    Trace.WriteLine("Font Color Selection Error:" + Err.Message.ToString());
+                    Trace.WriteLine("Font Color Selection Error:" + Err.Message);
                 }
                 _SyncedWithProject = true;
             }
@@ -860,7 +860,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 }
                 catch (Exception Err)
                 {
-                    Trace.WriteLine("Font2 Color Selection Error:" + Err.Message.ToString());
+                    Trace.WriteLine("Font2 Color Selection Error:" + Err.Message);
                 }
                 _SyncedWithProject = true;
             }
@@ -878,7 +878,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 }
                 catch (Exception Err)
                 {
-                    Trace.WriteLine("Font Size 1 Selection Error:" + Err.Message.ToString());
+                    Trace.WriteLine("Font Size 1 Selection Error:" + Err.Message);
                 }
                 _SyncedWithProject = true;
             }
@@ -956,7 +956,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
                 }
                 catch (Exception Err)
                 {
-                    Trace.WriteLine("Font Size 2 Selection Error:" + Err.Message.ToString());
+                    Trace.WriteLine("Font Size 2 Selection Error:" + Err.Message);
                 }
                 _SyncedWithProject = true;
             }
