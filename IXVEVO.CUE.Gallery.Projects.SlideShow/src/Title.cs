@@ -598,8 +598,8 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
         private void GenerateDefaultFontColorCollection(out FontColorCollection fontColors)
         {
             fontColors = new FontColorCollection();
-            // Built-in Colors are KnownColors 28 through 167
-            for (KnownColor knownColor = KnownColor.AliceBlue; (int)knownColor <= 167; knownColor++)
+            // Built-in Colors are KnownColors AliceBlue (28) through YellowGreen (167)
+            for (KnownColor knownColor = KnownColor.AliceBlue; knownColor <= KnownColor.YellowGreen; knownColor++)
             {
                 System.Drawing.Color color = System.Drawing.Color.FromKnownColor(knownColor);
                 string name = Enum.GetName(typeof(KnownColor), knownColor);
