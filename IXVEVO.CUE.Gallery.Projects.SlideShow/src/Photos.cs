@@ -333,7 +333,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 						// the below returns the original file processed
 						string mediaOriginalFile = String.Empty;
 						string mediaExportFolder = String.Empty;
-						bool formatAdvanced = false;
+						bool nonSupportedFormat = false;
 						// Extensions in NonSupportedImageFormat have a processed copy whose path
 						// is looked up in the prefs file; other files are found by name under
 						// Media only on CD.
@@ -342,7 +342,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 							string myFormat = SlideShowProject.NonSupportedImageFormat[idx];
 							if (String.Compare(myFormat, _fileInfo.Extension, System.StringComparison.InvariantCultureIgnoreCase) == 0)
 							{
-								formatAdvanced = true;
+								nonSupportedFormat = true;
 								break;
 							}
 						}
@@ -359,12 +359,12 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 							mediaExportFolder = Path.GetTempPath();
 							burnPrefsFilePath = mediaExportFolder + _SlideShowPrjPreferences.BurnPrefsName;
 						}
-						if (formatAdvanced == true)
+						if (nonSupportedFormat == true)
 						{
 							string myLine = string.Empty;
-							StreamReader txtConverter = new StreamReader(burnPrefsFilePath);
-							using (txtConverter)
-							while ((myLine = txtConverter.ReadLine()) != null)
+							StreamReader prefsReader = new StreamReader(burnPrefsFilePath);
+							using (prefsReader)
+							while ((myLine = prefsReader.ReadLine()) != null)
 							{
 								// The name must appear after the first character of the line, and
 								// only the first matching line is used.
@@ -389,7 +389,7 @@ namespace IXVEVO.CUE.Gallery.Projects.SlideShow
 									break;
 								}
 							}
-							txtConverter.Close();
+							prefsReader.Close();
 						}
 						else if (_SlideShowPrjPreferences.SlideShowType == SlideShowProject.SlideShowFormat.CD)
 						{
